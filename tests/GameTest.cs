@@ -1,0 +1,30 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The engine's state is static: one test at a time.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Starts each test at the main menu with no saved keys, and passes input as example/ does.</summary>
+public abstract class GameTest
+{
+	protected readonly StringWriter output = new StringWriter ();
+
+	protected GameTest ()
+	{
+		PlayerPrefs.DeleteAll ();
+		System.Console.SetOut (output);
+		Scenes.Start ();
+	}
+
+	protected static void Run (params string[] commands)
+	{
+		foreach (var command in commands)
+			Program.Command (command);
+	}
+
+	protected static GameObject Get (string name) => Engine.Objects.Single (o => o.name == name);
+
+	protected static T Get<T> (string name) => Get (name).GetComponent<T> ();
+}
