@@ -56,9 +56,14 @@ public static class Program
 		}
 	}
 
-	/// <summary>A button press: the public METHOD, with N if given, of the scene's script that has it; then one frame.</summary>
+	/// <summary>A button press, unless the scene's button for it is hidden or locked: the public METHOD, with N if given, of the scene's script that has it; then one frame.</summary>
 	static void Click (string method, string number)
 	{
+		string press = number == null ? method : method + " " + number;
+		if (Scenes.buttons.TryGetValue (press ?? "", out var button) && !(button.enabled && button.gameObject.activeInHierarchy)) {
+			Console.WriteLine ("the button for " + press + " is hidden or locked");
+			return;
+		}
 		var args = number == null ? new object[0] : int.TryParse (number, out int n) ? new object[] { n } : null;
 		foreach (var script in Engine.Objects.SelectMany (o => o.GetComponents<MonoBehaviour> ()).ToList ()) {
 			var m = script.GetType ().GetMethods (BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly)

@@ -1,19 +1,28 @@
 // Does Unity's part: registers the game's five scenes and, when one loads, creates its objects,
 // adds the game's components and sets their public fields as the scene's Inspector would.
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes
 {
+	/// <summary>The loaded scene's buttons, by the press (METHOD or METHOD N) that their OnClick makes.</summary>
+	public static readonly Dictionary<string, Button> buttons = new Dictionary<string, Button> ();
+
 	/// <summary>Registers the scenes and loads "mainmenu", where the game starts.</summary>
 	public static void Start ()
 	{
-		Engine.AddScene ("mainmenu", MainMenu);
-		Engine.AddScene ("Inapp", Inapp);
-		Engine.AddScene ("LevelSelection", LevelSelection);
-		Engine.AddScene ("Loading", () => new GameObject ("Loading").AddComponent<Loading> ());
-		Engine.AddScene ("DD", DD);
+		var scenes = new (string, Action)[] {
+			("mainmenu", MainMenu), ("Inapp", Inapp), ("LevelSelection", LevelSelection),
+			("Loading", () => new GameObject ("Loading").AddComponent<Loading> ()), ("DD", DD)
+		};
+		foreach (var (name, build) in scenes)
+			Engine.AddScene (name, () => {
+				buttons.Clear ();
+				build ();
+			});
 		Application.LoadLevel ("mainmenu");
 		Engine.Frame ();
 	}
@@ -26,6 +35,8 @@ public static class Scenes
 		g.transform.position = new Vector3 (i * 10, 0, z);
 		return g;
 	}).ToArray ();
+
+	static Button Wire (string name, string press) => buttons [press] = Add<Button> (name);
 
 	static GameObject Tagged (string name, string tag)
 	{
@@ -48,12 +59,12 @@ public static class Scenes
 		var m = menu.AddComponent<mainmenu1> ();
 		m.exitwind = Add<Canvas> ("ExitWindow");
 		m.ratewind = Add<Canvas> ("RateWindow");
-		m.playbtn = Add<Button> ("Play");
-		m.morebtn = Add<Button> ("More");
-		m.ratebtn = Add<Button> ("Rate");
-		m.exitbtn = Add<Button> ("Exit");
-		m.volumeBtnon = Add<Button> ("SoundOn");
-		m.volumeBtnoff = Add<Button> ("SoundOff");
+		m.playbtn = Wire ("Play", "play");
+		m.morebtn = Wire ("More", "moregames");
+		m.ratebtn = Wire ("Rate", "ratewind1");
+		m.exitbtn = Wire ("Exit", "exit");
+		m.volumeBtnon = Wire ("SoundOn", "triggerAudio");
+		m.volumeBtnoff = Wire ("SoundOff", "triggerAudio1");
 		m.volumeBtnon1 = m.volumeBtnon.gameObject;
 		m.volumeBtnoff1 = m.volumeBtnoff.gameObject;
 		m.sound_touch = new AudioClip ();
@@ -72,15 +83,15 @@ public static class Scenes
 		g.maincanvas = Add<Canvas> ("MainCanvas");
 		g.buycar = Add<Canvas> ("BuyCanvas");
 		g.notEnoughscr = Add<Canvas> ("NotEnoughCanvas");
-		g.buy = Add<Button> ("Buy");
-		g.play = Add<Button> ("PlayCar");
+		g.buy = Wire ("Buy", "bikeselect");
+		g.play = Wire ("PlayCar", "playlevel");
 		g.sound_touch = new AudioClip ();
 	}
 
 	static void LevelSelection ()
 	{
 		var manager = new GameObject ("LevelSelection").AddComponent<LevelManger> ();
-		manager.levels = Enumerable.Range (1, 25).Select (i => Add<Button> ("Level" + i)).ToArray ();
+		manager.levels = Enumerable.Range (1, 25).Select (i => Wire ("Level" + i, "SelectLevel " + i)).ToArray ();
 	}
 
 	/// <summary>The driving level. Gameplay starts before Parkingpos, SelectVehicles before the trucks' scripts.</summary>

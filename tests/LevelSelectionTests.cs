@@ -19,7 +19,10 @@ public class LevelSelectionTests : GameTest
 	[Fact]
 	public void ChoosingALevelLeadsThroughLoadingToIt ()
 	{
-		Run ("click play", "click playlevel", "click SelectLevel 3");
+		PlayerPrefs.SetInt ("Level2", 3);
+		Run ("click play", "click playlevel", "click SelectLevel 4");
+		Assert.Contains ("the button for SelectLevel 4 is hidden or locked", output.ToString ());
+		Run ("click SelectLevel 3");
 		Assert.Equal (3, PlayerPrefs.GetInt ("CurrentLevel"));
 		Assert.Equal ("Loading", Engine.SceneName);
 		Run ("wait 0.1");
