@@ -32,13 +32,13 @@ public class Carcollision : MonoBehaviour {
 				// about 25 frames take it from 0 to 1.
 				if (obj.fill.fillAmount <= 1) {
 					if (obj.fill.fillAmount < 1) {
-						obj.trucks [0].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+						obj.trucks [inappurchase.count].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
 						obj.fill.fillAmount += 0.04f;
 					}
 					// When full, the loose trailer is hidden and the one on the truck is shown, so
 					// obj2.t and obj.t_var must name the same trailer.
 					if (obj.fill.fillAmount == 1) {
-						obj.trucks [0].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
+						obj.trucks [inappurchase.count].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 
 						obj.parking.SetActive (false);
 						obj.trailer [obj.t_var].SetActive (false);
@@ -64,7 +64,7 @@ public class Carcollision : MonoBehaviour {
 				}
 				if(obj.fill.fillAmount == 1)
 				{
-					obj.trucks[0].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+					obj.trucks[inappurchase.count].GetComponent<Rigidbody>().constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
 					obj.parking.SetActive(false);
 					StartCoroutine(obj.Success());
 					con1 = false;

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using UnityEngine.Advertisements;
 
 /// <summary>
 /// Garage screen. Cars[0] is free, Cars[1] costs 5000 points and Cars[2] costs 10000; ownership is
@@ -336,6 +337,17 @@ public class inappurchase : MonoBehaviour {
     }
     public void ShowAd(string zone="rewardedVideo")
     {
+        ShowOptions options = new ShowOptions();
+        options.resultCallback = HandleShowResult;
+        Advertisement.Show(zone, options);
+    }
+
+    void HandleShowResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
+            ifVideoWatched();
+        else
+            ifVideoNotWatched();
     }
 
     public void OK() {

@@ -24,6 +24,19 @@ public abstract class GameTest
 			Program.Command (command);
 	}
 
+	protected const RigidbodyConstraints Frozen = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
+
+	/// <summary>From the menu, through the garage (with car 0 to 2, owned) and the level selection, into level.</summary>
+	protected static void Drive (int level, int car = 0)
+	{
+		PlayerPrefs.SetInt ("car" + car, 1);
+		PlayerPrefs.SetInt ("Level" + (level - 1), 1);
+		Run ("click play");
+		for (int i = 0; i < car; i++)
+			Run ("click nextteam");
+		Run ("click playlevel", "click SelectLevel " + level, "wait 0.1");
+	}
+
 	protected static GameObject Get (string name) => Engine.Objects.Single (o => o.name == name);
 
 	protected static T Get<T> (string name) => Get (name).GetComponent<T> ();
