@@ -18,16 +18,19 @@ public abstract class GameTest
 		Scenes.Start ();
 	}
 
-	protected static void Run (params string[] commands)
+	/// <summary>Passes the commands as example/ does; gives what they printed.</summary>
+	protected string Run (params string[] commands)
 	{
+		output.GetStringBuilder ().Clear ();
 		foreach (var command in commands)
 			Program.Command (command);
+		return output.ToString ();
 	}
 
 	protected const RigidbodyConstraints Frozen = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezePositionZ;
 
 	/// <summary>From the menu, through the garage (with car 0 to 2, owned) and the level selection, into level.</summary>
-	protected static void Drive (int level, int car = 0)
+	protected void Drive (int level, int car = 0)
 	{
 		PlayerPrefs.SetInt ("car" + car, 1);
 		PlayerPrefs.SetInt ("Level" + (level - 1), 1);

@@ -12,6 +12,7 @@ public class LevelSelectionTests : GameTest
 		Assert.False (Get<Button> ("Level2").enabled);
 		Run ("click SelectLevel 1", "wait 1", "enter Trailer", "hit Trailer", "wait 1", "enter Endpark", "wait 4", "click NextLevel");
 		Assert.Equal ("LevelSelection", Engine.SceneName);
+		Assert.Equal (2, PlayerPrefs.GetInt ("Level1"));
 		Assert.True (Get<Button> ("Level2").enabled);
 		Assert.False (Get<Button> ("Level3").enabled);
 	}
@@ -20,8 +21,8 @@ public class LevelSelectionTests : GameTest
 	public void ChoosingALevelLeadsThroughLoadingToIt ()
 	{
 		PlayerPrefs.SetInt ("Level2", 3);
-		Run ("click play", "click playlevel", "click SelectLevel 4");
-		Assert.Contains ("the button for SelectLevel 4 is hidden or locked", output.ToString ());
+		Run ("click play", "click playlevel");
+		Assert.Contains ("the button for SelectLevel 4 is hidden or locked", Run ("click SelectLevel 4"));
 		Run ("click SelectLevel 3");
 		Assert.Equal (3, PlayerPrefs.GetInt ("CurrentLevel"));
 		Assert.Equal ("Loading", Engine.SceneName);
