@@ -138,6 +138,7 @@ public class mainmenu1 : MonoBehaviour {
 
     public void Nopressed(){
         Play_ButtonClickSound();
+        Time.timeScale = 1f;
         exitwind.enabled = false;
         playbtn.enabled = true;
         exitbtn.enabled = true;

@@ -63,19 +63,20 @@ public class LevelTests : GameTest
 	public void DropOffAddsTheTimeBonusAndEndsTheLevel ()
 	{
 		PlayerPrefs.SetInt ("Totalscore", 500);
-		Drive (1);
+		Drive (1, car: 1);
 		Hitch ();
 		Run ("enter Endpark", "wait 1.5");
 		Assert.Equal (1, Get<Image> ("Fill").fillAmount);
+		Assert.Equal (Frozen, Get<Rigidbody> ("Truck1").constraints);
 		Assert.False (Get ("Levelup").activeSelf);
 		Run ("wait 2.5");
-		Assert.Equal (Get ("StarPos0").transform.position, Get ("Stars(Clone)").transform.position);
+		Assert.Equal (Get ("StarPos1").transform.position, Get ("Stars(Clone)").transform.position);
 		Assert.Equal (1700, PlayerPrefs.GetInt ("Totalscore"));
 		Assert.Equal ("1700", Get<Text> ("Score").text);
 		Assert.Equal ("1700", Get<Text> ("LevelupTotal").text);
 		Assert.True (Get ("Levelup").activeSelf);
-		Assert.False (Get<RCC_CarControllerV3> ("Truck0").enabled);
-		Assert.Equal (Frozen, Get<Rigidbody> ("Truck0").constraints);
+		Assert.False (Get<RCC_CarControllerV3> ("Truck1").enabled);
+		Assert.Equal (Frozen, Get<Rigidbody> ("Truck1").constraints);
 	}
 
 	[Theory]
