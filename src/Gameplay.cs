@@ -164,15 +164,14 @@ public class Gameplay : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Counts MyTimer down by frame time, and the label shows whole seconds even though the
-	/// variable is called minutes.
+	/// Counts MyTimer down by frame time, and the label shows whole seconds.
 	/// </summary>
 	public void SetTime()
 	{
 		if (MyTimer > 0) {
 			MyTimer -= Time.deltaTime;
-			int minutes = Mathf.FloorToInt (MyTimer);
-			timeMins.text = minutes.ToString ();
+			int seconds = Mathf.FloorToInt (MyTimer);
+			timeMins.text = seconds.ToString ();
 
 		}
 		// Below one second the timer is clamped to 0. timecheck only becomes true once failed1 has
